@@ -36,6 +36,9 @@ public class ClearScores : MonoBehaviour
 
     public void ClearScoresFunc()
     {
+        // Disabled so Update no longer destroys this object in the scoreboard scene; the clearing
+        // coroutine still runs and destroys it once the board is cleared.
+        enabled = false;
         // Loading is deferred to the next frame, so the coroutine starts on this object before the
         // scoreboard scene exists.
         SceneManager.LoadScene(1);

@@ -37,8 +37,8 @@ public class GameLogic_Tutorial : MonoBehaviour
     public bool SamChoice;
 
     /// <summary>
-    /// Starts at 0 and rises by one per advancing drag, so it reads 2 once the tutorial has passed
-    /// both prisoners. This is the score that GameOverGL sends.
+    /// Starts at 0 and rises by one per advancing drag and once more after each door cycle
+    /// (NextDay). This is the score that GameOverGL sends.
     /// </summary>
     public int days;
     public int numOfExecutes = 0;
@@ -313,6 +313,16 @@ public class GameLogic_Tutorial : MonoBehaviour
     {
         yield return new WaitForSeconds(0.1f);
         cellsFull = cellsFullCS;
+    }
+
+    /// <summary>
+    /// Started by GaolManager_Tutorial once a cell door has opened and shut: the day moves on.
+    /// </summary>
+    public IEnumerator NextDay()
+    {
+        days++;
+        daysElapsed.text = days.ToString();
+        yield break;
     }
 
     /// <summary>

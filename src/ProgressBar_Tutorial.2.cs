@@ -1,11 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class ProgressBar_Tutorial : MonoBehaviour
+public partial class ProgressBar_Tutorial : MonoBehaviour
 {
     private int maximum;
-    private int current;
-    private Image mask;
     GameObject maskObject;
 
     void Start()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class ProgressBar_Tutorial : MonoBehaviour
+public partial class ProgressBar_Tutorial : MonoBehaviour
 {
     public Image mask;
     public float current;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Holds the single tutorial cell, its occupant, and the sprites for face, hair, facial hair, seal
 /// and sentence digit.
 /// </summary>
-public class GaolManager_Tutorial : MonoBehaviour
+public class GaolCell_Tutorial : MonoBehaviour
 {
     GaolBaseClass gaol;
     GameLogic gl;
@@ -20,6 +20,12 @@ public class GaolManager_Tutorial : MonoBehaviour
 
     Sprite[] numerals = new Sprite[10];
     Sprite stamp;
+
+    /// <summary>
+    /// True while the cell holds nobody; cl is its occupant.
+    /// </summary>
+    public bool isEmpty = true;
+    public AccusedBaseClass cl;
 
     private void Awake()
     {
@@ -85,6 +91,19 @@ public class GaolManager_Tutorial : MonoBehaviour
         }
       
         
+    }
+
+    public void GenerateCellCriminal(int cellNum, AccusedBaseClass criminal)
+    {
+        cl = criminal;
+        isEmpty = false;
+        gaol.available[cellNum] = false;
+        CallCellSet(cellNum, criminal);
+    }
+
+    public void ClearSprites()
+    {
+        ExecuteRelease(0, cl);
     }
 
     void CallCellSet(int cellNum, AccusedBaseClass criminal)
