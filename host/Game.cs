@@ -95,7 +95,7 @@ namespace Host
 
         /// <summary>
         /// Points at the object, then presses and releases the left button; the release clicks its
-        /// Button.
+        /// Button. Two frames follow, so a scene that the click loads has started.
         /// </summary>
         void Click(GameObject target)
         {
@@ -107,7 +107,7 @@ namespace Host
             Engine.Pointer(at, false);
             Frames(1);
             EventSystem.Click(target);
-            Frames(1);
+            Frames(2);
         }
 
         /// <summary>

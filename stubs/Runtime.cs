@@ -11,8 +11,6 @@ namespace UnityEngine
     /// </summary>
     public static class Time
     {
-        public static float time => (float)Engine.time;
-        public static float deltaTime => Engine.FrameSeconds;
         public static float realtimeSinceStartup => (float)Engine.time;
     }
 
@@ -66,10 +64,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The upper bound is excluded for whole numbers and included for floats, as in Unity.
+        /// The upper bound is excluded, as in Unity's whole-number Range.
         /// </summary>
         public static int Range(int minInclusive, int maxExclusive) => generator.Next(minInclusive, maxExclusive);
-        public static float Range(float minInclusive, float maxInclusive) => minInclusive + (float)generator.NextDouble() * (maxInclusive - minInclusive);
     }
 
     /// <summary>
