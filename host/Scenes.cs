@@ -88,11 +88,7 @@ namespace Host
         /// </summary>
         static void Tutorial()
         {
-            MainCamera();
-            BackGround();
-            AudioScript audio = Audio();
-            Kept("DontDestroyOnLoad", "DontDestroy").AddComponent<ScorePasser>();
-            Music();
+            AudioScript audio = Stage();
 
             Label("InfoCard", InfoText, null, 4, 1);
             GameObject infoButton = Obj("InfoButton", 7, -3);
@@ -150,11 +146,7 @@ namespace Host
 
         static void Round()
         {
-            MainCamera();
-            BackGround();
-            AudioScript audio = Audio();
-            Kept("DontDestroyOnLoad", "DontDestroy").AddComponent<ScorePasser>();
-            Music();
+            AudioScript audio = Stage();
 
             Card().AddComponent<FillCard>();
             for (int i = 0; i < 5; i++) Cell(i, -6 + 3 * i);
@@ -205,18 +197,19 @@ namespace Host
         }
 
         /// <summary>
-        /// Far behind everything else, so anything in front of it takes the click; its own position
-        /// is a spot where nothing else stands.
+        /// What the tutorial and the round share: the camera, the background, the sounds, the score
+        /// passer and the music.
         /// </summary>
-        static void BackGround()
+        static AudioScript Stage()
         {
+            MainCamera();
+
+            // Far behind everything else, so anything in front of it takes the click; its own
+            // position is a spot where nothing else stands.
             GameObject background = Obj("BackGround", -6.5f, -3, 10);
             background.tag = "BackGround";
             background.AddComponent<BoxCollider>().size = new Vector3(40, 40, 1);
-        }
 
-        static AudioScript Audio()
-        {
             GameObject audioObject = Obj("AudioObject");
             AudioScript audio = audioObject.AddComponent<AudioScript>();
             audio.DoorLockSource = audioObject.AddComponent<AudioSource>();
@@ -227,14 +220,12 @@ namespace Host
             audio.FreedomClip = new AudioClip { name = "Freedom" };
             audio.ExecuteClip = new AudioClip { name = "Execute" };
             audio.ReleaseClip = new AudioClip { name = "Release" };
-            return audio;
-        }
 
-        static void Music()
-        {
+            Kept("DontDestroyOnLoad", "DontDestroy").AddComponent<ScorePasser>();
             GameObject music = Obj("MusicObject");
             music.tag = "MusicObject";
             music.AddComponent<MusicObject>();
+            return audio;
         }
 
         static GameObject Card()
