@@ -33,13 +33,13 @@ namespace Host
             Kept("ClearScores", "ClearScores").AddComponent<ClearScores>();
 
             MainMenu menu = Obj("MainMenu").AddComponent<MainMenu>();
-            Button("PlayTut", menu.PlayTut, 0, 2);
-            Button("NoTut", menu.NoTut, 0, 1);
-            Button("ScoreBoard", menu.ScoreBoard, 0, 0);
+            Button(Obj("PlayTut", 0, 2), menu.PlayTut);
+            Button(Obj("NoTut", 0, 1), menu.NoTut);
+            Button(Obj("ScoreBoard", 0, 0), menu.ScoreBoard);
 
             Label("BadName", "NAME NOT ALLOWED").gameObject.AddComponent<TextFadeOut>();
             InputField nameField = Field("NameField", null, 3);
-            Button nameButton = Button("NameButton", null, 3, -1);
+            Button nameButton = Button(Obj("NameButton", 3, -1), null);
             CheckName checkName = nameButton.gameObject.AddComponent<CheckName>();
             checkName.PasswordField = nameField;
             checkName.passwordButton = nameButton;
@@ -53,12 +53,12 @@ namespace Host
             checkPassword.PasswordField = passwordField;
             checkPassword.AdminMenu = adminObject;
             checkPassword.PasswordScreen = passwordScreen;
-            checkPassword.passwordButton = Button("PasswordButton", null, 3, -3, passwordScreen);
+            checkPassword.passwordButton = Button(Obj("PasswordButton", 3, -3, 0, passwordScreen), null);
             checkPassword.userInput = passwordField.textComponent;
 
             AdminMenu admin = adminObject.AddComponent<AdminMenu>();
-            Button("ExitGame", admin.ExitGame, -3, -3, adminObject);
-            Button("ClearScoreBoard", admin.ClearScoreBoard, 0, -3, adminObject);
+            Button(Obj("ExitGame", -3, -3, 0, adminObject), admin.ExitGame);
+            Button(Obj("ClearScoreBoard", 0, -3, 0, adminObject), admin.ClearScoreBoard);
             adminObject.SetActive(false);
         }
 
@@ -75,10 +75,10 @@ namespace Host
             }
             Set(system.AddComponent<Scoreboard>(), "entryRows", rows);
 
-            Button("BackToMenu", Obj("ScoreBoardUI").AddComponent<ScoreBoardUI>().MainMenu, -4, -4);
+            Button(Obj("BackToMenu", -4, -4), Obj("ScoreBoardUI").AddComponent<ScoreBoardUI>().MainMenu);
             GameOverFunctions gameOver = Obj("GameOverFunctions").AddComponent<GameOverFunctions>();
-            Button("PlayAgain", gameOver.PlayAgain, 0, -4);
-            Button("MainMenu", gameOver.MainMenu, 4, -4);
+            Button(Obj("PlayAgain", 0, -4), gameOver.PlayAgain);
+            Button(Obj("MainMenu", 4, -4), gameOver.MainMenu);
         }
 
         /// <summary>
@@ -88,11 +88,11 @@ namespace Host
         /// </summary>
         static void Tutorial()
         {
-            AudioScript audio = Stage();
+            Stage();
 
             Label("InfoCard", InfoText, null, 4, 1);
             GameObject infoButton = Obj("InfoButton", 7, -3);
-            Button("InfoButton", infoButton.AddComponent<InfoButton_Tutorial>().DisplayInfo, 7, -3, null, infoButton);
+            Button(infoButton, infoButton.AddComponent<InfoButton_Tutorial>().DisplayInfo);
 
             Card().AddComponent<FillCard_Tutorial>();
             Cell(0, -6).AddComponent<GaolCell_Tutorial>();
@@ -116,7 +116,7 @@ namespace Host
             CellBreifBox_Tutorial cbb = manager.AddComponent<CellBreifBox_Tutorial>();
             EventState_Tutorial events = manager.AddComponent<EventState_Tutorial>();
             manager.AddComponent<GameLogic_Tutorial>();
-            manager.AddComponent<CriminalStore_Tutorial>().audioScript = audio;
+            manager.AddComponent<CriminalStore_Tutorial>();
             manager.AddComponent<GaolManager_Tutorial>();
             execute.onClick.AddListener(cbb.ExecuteButton);
             release.onClick.AddListener(cbb.ReleaseButton);
@@ -134,14 +134,14 @@ namespace Host
                 "The tutorial is over.",
             };
             for (int i = 0; i < pages.Length; i++) Label("Desc" + (i + 1), pages[i], instructions, 5, 1);
-            Button("OkButton", events.ButtonClick, 5, -3, instructions);
+            Button(Obj("OkButton", 5, -3, 0, instructions), events.ButtonClick);
         }
 
         static void TutorialOver()
         {
             MainCamera();
             GameObject next = Obj("TutOverLoad");
-            Button("TutOverLoad", next.AddComponent<TutOverLoad>().Clicked, 0, 0, null, next);
+            Button(next, next.AddComponent<TutOverLoad>().Clicked);
         }
 
         static void Round()
@@ -153,12 +153,12 @@ namespace Host
 
             GameObject overview = Overview(out Button execute, out Button release);
             GameObject back = Obj("BackButton", 3, 1, -1, overview);
-            Button("BackButton", back.AddComponent<BackButtonOverview>().BackButton, 3, 1, null, back);
+            Button(back, back.AddComponent<BackButtonOverview>().BackButton);
 
             Label("InfoCard", InfoText, null, 5, 1);
             Label("ArrowButton", "v", null, 7, -2);
             GameObject infoButton = Obj("InfoButton", 7, -3);
-            Button("InfoButton", infoButton.AddComponent<InfoButton>().DisplayInfo, 7, -3, null, infoButton);
+            Button(infoButton, infoButton.AddComponent<InfoButton>().DisplayInfo);
 
             GameObject canvas = Obj("Canvas");
             Label("Days", null, canvas, -7, 4.5f);
@@ -175,7 +175,7 @@ namespace Host
             Label("SortedAmount", null, endStats);
             Label("ExecutedAmount", null, endStats);
             Label("ReleasedAmount", null, endStats);
-            Button("NextButton", stats.NextButton, 0, -3, endStats);
+            Button(Obj("NextButton", 0, -3, 0, endStats), stats.NextButton);
 
             GameObject manager = Obj("GameManager");
             CellBreifBox cbb = manager.AddComponent<CellBreifBox>();
@@ -262,8 +262,8 @@ namespace Host
                 Obj(part + "Overview", 0, 0, -1, overview).AddComponent<SpriteRenderer>();
             foreach (string part in new[] { "CrimeDescOverview", "CriminalNameOverview", "ThreatMinus", "ThreatPlus" })
                 Label(part, null, overview, 0, 0);
-            execute = Button("ExecuteButton", null, -2, -3, overview);
-            release = Button("ReleaseButton", null, 2, -3, overview);
+            execute = Button(Obj("ExecuteButton", -2, -3, 0, overview), null);
+            release = Button(Obj("ReleaseButton", 2, -3, 0, overview), null);
             return overview;
         }
 
@@ -293,9 +293,9 @@ namespace Host
             return label;
         }
 
-        static Button Button(string name, UnityAction onClick, float x, float y, GameObject parent = null, GameObject on = null)
+        static Button Button(GameObject on, UnityAction onClick)
         {
-            Button button = (on ?? Obj(name, x, y, 0, parent)).AddComponent<Button>();
+            Button button = on.AddComponent<Button>();
             if (onClick != null) button.onClick.AddListener(onClick);
             return button;
         }
