@@ -81,9 +81,9 @@ namespace UnityEngine
         /// </summary>
         public T GetComponentInChildren<T>()
         {
-            if (activeInHierarchy && GetComponent<T>() is T own && own != null) return own;
+            if (activeInHierarchy && GetComponent<T>() is T own) return own;
             foreach (Transform child in transform.children)
-                if (child.gameObject.GetComponentInChildren<T>() is T found && found != null) return found;
+                if (child.gameObject.GetComponentInChildren<T>() is T found) return found;
             return default;
         }
 

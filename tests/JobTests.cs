@@ -1,7 +1,5 @@
 using System.IO;
 using System.Linq;
-using BriraTro.Scoreboards;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
