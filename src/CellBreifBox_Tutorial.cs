@@ -155,6 +155,7 @@ public class CellBreifBox_Tutorial : MonoBehaviour
                         cl = GameObject.Find("Card").GetComponent<CardLogic>();
                         isDisplay = false;
                         cl.canReceive = true;
+                        arrowButton.SetActive(true);
                         StartCoroutine(IsDisplayDelayFalse());
                     }
                 }

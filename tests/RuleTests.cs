@@ -132,5 +132,15 @@ namespace Tests
             Assert.Equal(new[] { "P1", "P3", "P5", "P2", "P0" }, Enumerable.Range(0, 5).Select(i => play.Shown("Name" + i)));
             Assert.Equal(new[] { "12", "12", "9", "7", "5" }, Enumerable.Range(0, 5).Select(i => play.Shown("Score" + i)));
         }
+
+        [Fact]
+        public void TheTutorialCellPanelOpensAgainAfterABackgroundClose()
+        {
+            Play play = new Play().Menu("PlayTut", "tut");
+            play.Do("click OkButton", "click OkButton", "click OkButton", "drag Card -3", "click OkButton", "click OkButton",
+                    "click GaolCell0", "wait 0.2", "click BackGround", "drag Card 3", "click OkButton", "click OkButton", "click GaolCell0");
+            Assert.Equal("Samuel Yarham", play.Shown("CriminalNameOverview"));
+            Assert.Equal("v", play.Shown("ArrowButton"));
+        }
     }
 }
