@@ -74,7 +74,7 @@ namespace Host
 
         static GameObject Named(string[] words, int index)
         {
-            string name = index < words.Length ? words[index].Split(' ')[0] : "";
+            string name = index < words.Length ? words[index] : "";
             return Find(name) ?? throw new ArgumentException("no object " + name);
         }
 
