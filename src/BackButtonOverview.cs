@@ -17,6 +17,8 @@ public class BackButtonOverview : MonoBehaviour
 
         // Clearing isDisplay lets the info card open again.
         cbb.isDisplay = false;
+        // Cleared so the next click on the same cell opens it again.
+        cbb.currentCellOpen = null;
         cl.canReceive = true;
         cellOverview.SetActive(false);
     }

@@ -24,7 +24,8 @@ public class CellBreifBox : MonoBehaviour
 
     SpriteRenderer srStamp; // Stamp of importance status of Criminal
 
-    Collider currentCellOpen; // The current cell open.
+    [HideInInspector]
+    public Collider currentCellOpen; // The current cell open.
 
     TextMeshProUGUI crimeDesc; // Crime Description of cell overview after word wrap.
     TextMeshProUGUI crimName; // The Name of the Criminal.

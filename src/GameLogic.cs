@@ -102,6 +102,8 @@ public class GameLogic : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Game over locks the card; the input checks below must not unlock it.
+        bool locked = CardState == CardState.Locked;
 
         // Card Rotation
         card.transform.eulerAngles = new Vector3(0, 0, card.transform.position.x * -1.5f);
@@ -208,6 +210,11 @@ public class GameLogic : MonoBehaviour
         if (Input.mousePosition.x < 1 || Input.mousePosition.x > 1650)
         {
             CardState = CardState.TooFar;
+        }
+
+        if (locked)
+        {
+            CardState = CardState.Locked;
         }
 
         switch (CardState)

@@ -95,7 +95,9 @@ namespace Tests
             Assert.Equal(name, play.Shown("CriminalNameOverview"));
             play.Do("click BackButton");
             Assert.Null(play.Shown("CriminalNameOverview"));
-            play.Do("click GaolCell0", "click GaolCell0");
+            play.Do("click GaolCell0");
+            Assert.Equal(name, play.Shown("CriminalNameOverview"));
+            play.Do("click GaolCell0");
             Assert.Null(play.Shown("CriminalNameOverview"));
             play.Do("click GaolCell0", "wait 0.2", "click BackGround");
             Assert.Null(play.Shown("CriminalNameOverview"));
@@ -140,6 +142,14 @@ namespace Tests
             int days = play.Get<GameLogic>("GameManager").days;
             play.Do("drag Card 3");
             Assert.Equal(days, play.Get<GameLogic>("GameManager").days);
+
+            // A press on the card's edge does not pick the locked card up.
+            Vector3 edge = Camera.main.WorldToScreenPoint(new Vector3(1.4f, 0));
+            Engine.Pointer(edge, false);
+            Engine.Frame();
+            Engine.Pointer(edge, true);
+            Engine.Frame();
+            Assert.Equal(0f, Host.Game.Find("Card").transform.position.x);
         }
 
         [Fact]
