@@ -109,7 +109,7 @@ namespace Host
             Label("Days", null, canvas, -7, 4.5f);
             Label("Alert", "THE CELLS ARE FULL", canvas).gameObject.AddComponent<TextFadeOut>();
             GameObject bar = Obj("Progress Bar", 0, -4.5f, 0, canvas);
-            bar.AddComponent<ProgressBar_Tutorial>();
+            bar.AddComponent<ProgressBar_Tutorial>().max = 100;
             Obj("Mask", 0, -4.5f, 0, bar).AddComponent<Image>();
 
             GameObject manager = Obj("GameManager");

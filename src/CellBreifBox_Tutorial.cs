@@ -69,8 +69,8 @@ public class CellBreifBox_Tutorial : MonoBehaviour
         canDisplay = true;
         isDisplay = false;
 
-        // Index n holds the sprite for n+1, so numerals[daysLeftInGaol] shows one more than the
-        // days left. daysLeftInGaol must be between 0 and 9, or the lookup throws.
+        // Index n holds the sprite for n+1, so the days left are shown at daysLeftInGaol - 1, which
+        // must be between 0 and 9, or the lookup throws.
         numerals = new Sprite[10];
         numerals[0] = Resources.Load<Sprite>("Sprites/Numerals/1x10");
         numerals[1] = Resources.Load<Sprite>("Sprites/Numerals/2x10");
@@ -253,13 +253,12 @@ public class CellBreifBox_Tutorial : MonoBehaviour
             // 80" and 8 days left shows "+ 80".
             ThreatMinus.text = "- " + (criminal.accusedSentence * 10);
             ThreatPlus.text = "+ " + (criminal.daysLeftInGaol * 10);
-            srNumRenderer.sprite = numerals[criminal.daysLeftInGaol];
+            srNumRenderer.sprite = numerals[criminal.daysLeftInGaol - 1];
 
             if (criminal.hasSeal) // Criminal has seal so make it so that player can't use release button
             {
                 releaseBut.interactable = false;
-                // If no executions are left, the buttons keep whatever interactable state the last
-                // open left them in.
+                executeBut.interactable = false;
                 if (gl.numOfExecutes > 0) // Only if player still has executions left will execute button be active.
                 {
                     executeBut.interactable = true;

@@ -147,7 +147,7 @@ public class GaolCell_Tutorial : MonoBehaviour
             else if (gaol.criminalInGaolArray[i] != null && gaol.criminalInGaolArray[i].accusedReleaseDay > days)
             {
                 gaol.criminalInGaolArray[i].daysLeftInGaol--;
-                srNumber[i].sprite = numerals[gaol.criminalInGaolArray[i].daysLeftInGaol];
+                srNumber[i].sprite = numerals[gaol.criminalInGaolArray[i].daysLeftInGaol - 1];
                 Debug.Log(days);
             }
             

@@ -61,7 +61,6 @@ public class GaolManager_Tutorial : MonoBehaviour
         yield return new WaitForSeconds(10);
         ds[0].CloseDoor();
         // Each delayed open-and-close cycle lowers the jail count by one and advances the day.
-        // Because ExecuteRelease also decrements, a release without a seal lowers it twice.
         cs.currentInJail--;
         StartCoroutine(gl.NextDay());
         yield break;
@@ -87,10 +86,10 @@ public class GaolManager_Tutorial : MonoBehaviour
     {
         gc[index].ClearSprites();
         currentInGaol--;
-        if (criminal.hasSeal) { StartCoroutine(DelayThreat(criminal));  }
+        // An unsealed prisoner leaves through the door, whose closing lowers the jail count.
+        if (criminal.hasSeal) { StartCoroutine(DelayThreat(criminal)); cs.currentInJail--; }
         else
             StartCoroutine(DelayDoorOperation(0));
-        cs.currentInJail--;
         gc[index].isEmpty = true;
     }
 

@@ -8,10 +8,10 @@ public partial class ProgressBar_Tutorial : MonoBehaviour
     public float max;
     public void UpdateCurrent(float amount)
     {
-        // The bar shows the value from the previous call, because fillAmount is set before current
-        // is updated. Amounts above 100 are ignored.
+        // The bar shows the value from the previous call as a share of max, because fillAmount is
+        // set before current is updated. Amounts above 100 are ignored.
         if (amount <= 100) {
-        mask.fillAmount = current;
+        mask.fillAmount = current / max;
         current = amount;}
     }
 }

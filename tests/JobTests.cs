@@ -220,6 +220,7 @@ namespace Tests
 
             play.Do("click OkButton", "click OkButton", "click GaolCell0");
             Assert.Equal("Samuel Yarham", play.Shown("CriminalNameOverview"));
+            Assert.Equal("[Sprites/Numerals/8x10]", play.Shown("NumberSpriteOverview"));
             play.Do("click ExecuteButton");
             Assert.Null(play.Shown("Head0"));
             Assert.Equal("The tutorial is over.", play.Shown("Desc8"));
