@@ -447,16 +447,18 @@ public class CriminalGenerator : MonoBehaviour
                 prevFirstName = Fname;
             }
         }
+        prevFirstName = Fname;
 
         // ------ Surname ------
         Sname = SRNames[IndexSNames];
         if (Sname == prevSurName) // Avoid repeated surnames
         {
-            SRNames.RemoveAt(IndexFNames);
-            Sname = SRNames[UnityEngine.Random.Range(0,35)];
+            SRNames.RemoveAt(IndexSNames);
+            Sname = SRNames[UnityEngine.Random.Range(0,25)];
             SRNames.Add(prevSurName);
             prevSurName = Sname;
         }
+        prevSurName = Sname;
 
         return (Fname + " " + Sname);
     }
